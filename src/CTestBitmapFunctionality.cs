@@ -16,10 +16,8 @@ public class CTestBitmapFunctionality
             g = Graphics.FromImage(m);
 
             SizeF sz = g.MeasureString("Hello World", f);
-            // The casts truncate, so the image can clip the text by part of a pixel, and a zero
-            // size makes the Bitmap constructor throw.
-            int iWidth = (int)sz.Width;
-            int iHeight = (int)sz.Height;
+            int iWidth = (int)Math.Ceiling(sz.Width);
+            int iHeight = (int)Math.Ceiling(sz.Height);
 
             g.Dispose();
             m.Dispose();
